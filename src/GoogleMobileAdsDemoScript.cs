@@ -57,6 +57,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		bannerView.Hide();
 	}
 
+	// Releases this visit's native banner when the scene is left.
+	void OnDestroy () {
+		bannerView.Destroy ();
+	}
+
 	// Handler for the AdLoaded event.
 	public void HandleAdLoaded() {
 		print("HandleAdLoaded event received.");

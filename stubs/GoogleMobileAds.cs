@@ -42,5 +42,9 @@ namespace GoogleMobileAds.Api {
 		public void Hide () {
 			Console.WriteLine ("Banner hidden");
 		}
+
+		public void Destroy () {
+			Console.WriteLine ("Banner destroyed");
+		}
 	}
 }

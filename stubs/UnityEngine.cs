@@ -60,13 +60,16 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// The host's frame step: it clears the scene and runs Start, Update, due coroutines and OnGUI.
+	/// The host's frame step: it clears the scene, calling OnDestroy on started scripts, and runs
+	/// Start, Update, due coroutines and OnGUI.
 	/// </summary>
 	public static class Engine {
 		internal static List<GameObject> objects = new List<GameObject> ();
 		static List<KeyValuePair<IEnumerator, float>> waits = new List<KeyValuePair<IEnumerator, float>> ();
 
 		public static void Clear (string level) {
+			foreach (MonoBehaviour script in objects.SelectMany (o => o.scripts).Where (s => s.started))
+				script.Call ("OnDestroy");
 			objects.Clear ();
 			waits.Clear ();
 			GUI.drawn.Clear ();

@@ -136,11 +136,13 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void BannerLoadsAndShowsAtTopAndHidesOnMessage () {
+	public void BannerLoadsAndShowsAtTopHidesOnMessageAndIsDestroyedWithTheScene () {
 		Program.Run ("");
 		Assert.Contains ("HandleAdLoaded event received." + Environment.NewLine + "Banner shown at Top", output.ToString ());
 		Program.Run ("send AdMob HideBanner");
 		Assert.Contains ("Banner hidden", output.ToString ());
+		Program.Load ("Main");
+		Assert.EndsWith ("Banner destroyed" + Environment.NewLine, output.ToString ());
 	}
 
 	[Fact]
