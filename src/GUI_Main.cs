@@ -138,7 +138,7 @@ public class GUI_Main : MonoBehaviour {
 	{
 		// This must run before any drawing so every rectangle below is in 1280x800 units.
 		AutoResize (Swidth, Sheight);
-		GUI.DrawTexture ((new Rect (0, 0, Swidth, Sheight)), Bg_);
+		GUI.DrawTexture (new Rect (0, 0, Swidth, Sheight), Bg_);
 		// The quit prompt wins over the vs screen, which wins over the menu or map.
 		if (Quit_bool == false) {
 			if(Vs_bool == true)
@@ -339,7 +339,7 @@ public class GUI_Main : MonoBehaviour {
 	{
 		// A 1920x1200 screen gives a ratio of 1.5 by 1.5; a different aspect ratio stretches the
 		// two axes unevenly.
-		Vector2 resizeRatio = new Vector2((float)Screen.width/(float)screenWidth, (float)Screen.height/(float)screenHeight);
+		Vector2 resizeRatio = new Vector2((float)Screen.width/screenWidth, (float)Screen.height/screenHeight);
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (resizeRatio.x, resizeRatio.y, 1f));
 	}
 }
