@@ -108,15 +108,15 @@ public class GUI_Main : MonoBehaviour {
 		}
 		else
 		{
-			if(p1_pos > -1280)
+			if(p1_pos > -Swidth)
 			{
 				p1_pos -= (Time.deltaTime*1000);
 			}
-			if(p2_pos < 1280)
+			if(p2_pos < Swidth)
 			{
 				p2_pos += (Time.deltaTime*1000);
 			}
-			if(vs_pos > -800)
+			if(vs_pos > -Sheight)
 			{
 				vs_pos -= (Time.deltaTime*800);
 			}		
